@@ -1,0 +1,58 @@
+using UnityEngine;
+using System.Collections;
+
+public class Hit_Volvo1 : AS_BulletHiter
+{
+	public dfPanel HUDPanel;
+	public dfPanel missionFailed;
+	public dfPanel missionPassed;
+	public GameObject blastEffect;
+	public float timer;
+	public GunHanddle gunhandle;
+	bool flag;
+	public GameObject asActionCamera;
+	void Start ()
+	{
+		if (Time.timeScale == 0) {
+			Time.timeScale = 1;
+		}
+	}
+	/// <summary>
+	/// Unlike Hit_Volvo there is no time limit here; this mission never fails on a timeout.
+	/// </summary>
+	void Update ()
+	{
+
+	}
+	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
+	{
+		base.OnHit (hit, bullet);
+		GameObject gO = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
+		gO.transform.parent = null;
+		foreach (Transform child in transform.parent) {
+			if (child.GetComponent<MeshRenderer> ()) {
+				child.GetComponent<MeshRenderer>().enabled = false;
+			}
+		}
+		// Counting goes into Hit_Volvo.hitter so that hits on both vehicles are added together.
+		Hit_Volvo.hitter++;
+		// The pass needs more than one hit in total; a single vehicle hit only hides its meshes.
+		if (Hit_Volvo.hitter > 1) {
+			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+			{
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+			}
+			StartCoroutine (delay ());
+
+		}
+	}
+		IEnumerator delay ()
+	{
+		yield return new WaitForSeconds (1);
+		Time.timeScale = 0;
+		gunhandle.Zoom ();
+		HUDPanel.IsVisible = false;
+		missionPassed.IsVisible = true;
+		Missionsmanager.missionPassed = true;
+	}
+}
