@@ -15,7 +15,7 @@ public class Hit_BCop : AS_BulletHiter
 	public bool flag= false;
 	private Transform maxTransform;
 
-	private void start()
+	private void Start()
 	{
 		if(Time.timeScale == 0)
 		{
@@ -45,9 +45,9 @@ public class Hit_BCop : AS_BulletHiter
 		CopyTransformsRecurse(transform,ragged);
 		
 		// The unlock level only rises: with x = 3, a stored 5 stays and a stored 2 becomes 4.
-		if(PlayerPrefs.GetInt("Kestrel") < LevelButtonEvents.x +1)
+		if(PlayerPrefs.GetInt("PlayerProgress") < LevelButtonEvents.x +1)
 		{
-			PlayerPrefs.SetInt("Kestrel",LevelButtonEvents.x+1);
+			PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x+1);
 		}
         Time.timeScale = 0;
 		gunhandle.Zoom();

@@ -14,7 +14,7 @@ public class Hit_Bald : AS_BulletHiter
 	public static float timer = 30.0f;
 	private Transform maxTransform;
 
-	private void start()
+	private void Start()
 	{
 		if(GoogleAnalytics.instance)
 			GoogleAnalytics.instance.LogScreen("Main Menu");
@@ -57,9 +57,9 @@ public class Hit_Bald : AS_BulletHiter
 		Missionsmanager.missionPassed = true;
 		// Only raises the saved unlock level, so replaying an earlier level never relocks later
 		// ones.
-		if(PlayerPrefs.GetInt("Kestrel")<LevelButtonEvents.x+1)
+		if(PlayerPrefs.GetInt("PlayerProgress")<LevelButtonEvents.x+1)
 		{
-			PlayerPrefs.SetInt("Kestrel",LevelButtonEvents.x+1);
+			PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x+1);
 		}
 		
 		flag = true;

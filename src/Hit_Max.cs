@@ -18,10 +18,9 @@ public class Hit_Max : AS_BulletHiter
 	public static int hitcount;
 
 	/// <summary>
-	/// Lowercase start is not a Unity message, so this reset runs only if something calls it by
-	/// name.
+	/// Clears the shared hit count each time the level starts.
 	/// </summary>
-	void start()
+	void Start()
 	{
 		hitcount = 0;
 		if (LevelButtonEvents.x == 3) {

@@ -18,7 +18,7 @@ public class Hit_Max1 : AS_BulletHiter
 	private Transform maxTransform;	
 	public static int hitcount = 0;
 
-	void start()
+	void Start()
 	{
 		if (LevelButtonEvents.x == 3) {
 			cautionSprite.IsVisible = true;
@@ -26,10 +26,8 @@ public class Hit_Max1 : AS_BulletHiter
 	}
 	void Update ()
 	{
-		// This adds time to the shared panel timer, so the mission fails once that value reaches
-		// zero, i.e. at once if it is not negative.
-		TimePanelEvents.timer += Time.deltaTime;
-		if (TimePanelEvents.timer >= 0 && !flag) {
+		// Fails once the shared countdown reaches zero, as Hit_Max does.
+		if (TimePanelEvents.timer <= 0 && !flag) {
 			flag = true;
 			HUDPanel.IsVisible = false;
 			gunhandle.Zoom ();

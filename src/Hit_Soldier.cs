@@ -20,7 +20,7 @@ public class Hit_Soldier : AS_BulletHiter
 	/// </summary>
 	public static int hitcounter = 0;
 
-	void start ()
+	void Start ()
 	{
 		Gun.hasShot = false;
 		Time.timeScale = 1;

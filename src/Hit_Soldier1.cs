@@ -14,7 +14,7 @@ public class Hit_Soldier1 : AS_BulletHiter
 
 	private Transform maxTransform;
 
-	void start ()
+	void Start ()
 	{
 		Gun.hasShot = false;
 		Time.timeScale = 1;

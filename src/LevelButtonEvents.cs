@@ -60,7 +60,7 @@ public class LevelButtonEvents : MonoBehaviour
 	}
 	void Update(){
 		// GetKey is true on every frame the key is held, so this block repeats until release.
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKey(KeyCode.Escape) && briefPanel.IsVisible)
 		{
 			GameObject.Find("Main Camera").GetComponent<AudioSource>().Play();
 			missionselectionpanel.IsVisible =  missionselectionpanel.IsInteractive = true;

@@ -4,12 +4,12 @@ public class PlayerPreferences : MonoBehaviour {
 	public dfButton[] missionButtons;
 	void Start () {
 		// On first launch only one mission is unlocked.
-		if(!PlayerPrefs.HasKey("MissionProgress"))
+		if(!PlayerPrefs.HasKey("PlayerProgress"))
 		{
-			PlayerPrefs.SetInt("MissionProgress",1);
+			PlayerPrefs.SetInt("PlayerProgress",1);
 		}
-		// MissionProgress must not exceed missionButtons length.
-		for(int i =0;i<PlayerPrefs.GetInt("MissionProgress");i++)
+		// PlayerProgress must not exceed missionButtons length.
+		for(int i =0;i<PlayerPrefs.GetInt("PlayerProgress");i++)
 		{
 			missionButtons[i].IsInteractive = true;
 			missionButtons[i].BackgroundSprite = null;
