@@ -43,9 +43,14 @@ public class dfControl : MonoBehaviour
 		}
 	}
 
-	internal static float Clamp (float value)
+	// A value from 0 to 1; a change is passed on.
+	internal void Change (ref float field, float value)
 	{
-		return Math.Max (0f, Math.Min (1f, value));
+		value = Math.Max (0f, Math.Min (1f, value));
+		if (value == field)
+			return;
+		field = value;
+		Signal ("OnValueChanged", this, value);
 	}
 }
 
@@ -78,12 +83,7 @@ public class dfSlider : dfControl
 
 	public float Value {
 		get { return value; }
-		set {
-			if (Clamp (value) == this.value)
-				return;
-			this.value = Clamp (value);
-			Signal ("OnValueChanged", this, this.value);
-		}
+		set { Change (ref this.value, value); }
 	}
 }
 
@@ -93,12 +93,7 @@ public class dfProgressBar : dfControl
 
 	public float Value {
 		get { return value; }
-		set {
-			if (Clamp (value) == this.value)
-				return;
-			this.value = Clamp (value);
-			Signal ("OnValueChanged", this, this.value);
-		}
+		set { Change (ref this.value, value); }
 	}
 }
 
