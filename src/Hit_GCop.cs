@@ -20,8 +20,8 @@ public class Hit_GCop : AS_BulletHiter
 	}
 		
 	/// <summary>
-	/// Hitting this target fails the mission: play is frozen with the failed panel shown, yet the
-	/// shared passed flag is still set.
+	/// Hitting this target fails the mission: play is frozen with the failed panel shown and the
+	/// shared passed flag is cleared.
 	/// </summary>
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
@@ -39,7 +39,7 @@ public class Hit_GCop : AS_BulletHiter
 		Time.timeScale = 0;
 		missionFailed.IsVisible = true;
 		HUDPanel.IsVisible = false;
-		Missionsmanager.missionPassed = true;
+		Missionsmanager.missionPassed = false;
 
 		Destroy (gameObject, 1);		
 		// Deactivating at once hides the model on this same frame while the delayed Destroy frees

@@ -15,6 +15,7 @@ public class Hit_Volvo : AS_BulletHiter
 
 	void Start ()
 	{
+		hitter = 0;
 		if (Time.timeScale == 0) {
 			Time.timeScale = 1;
 		}
@@ -43,6 +44,7 @@ public class Hit_Volvo : AS_BulletHiter
 				child.GetComponent<MeshRenderer>().enabled = false;
 			}
 		}
+		Destroy (gameObject.GetComponent<Collider> ());
 		// The static counter is shared with Hit_Volvo1, so the second hit on either one passes the
 		// mission.
 		hitter++;

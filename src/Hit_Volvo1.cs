@@ -34,6 +34,7 @@ public class Hit_Volvo1 : AS_BulletHiter
 				child.GetComponent<MeshRenderer>().enabled = false;
 			}
 		}
+		Destroy (gameObject.GetComponent<Collider> ());
 		// Counting goes into Hit_Volvo.hitter so that hits on both vehicles are added together.
 		Hit_Volvo.hitter++;
 		// The pass needs more than one hit in total; a single vehicle hit only hides its meshes.

@@ -9,6 +9,7 @@ public class LevelPassedEvents : MonoBehaviour
 		if (control.name == "MenuButton") {
 			AdmobAd.Instance ().LoadInterstitialAd (false);
             AdmobAd.Instance ().ShowInterstitialAd ();
+			Time.timeScale = 1f;
 			Application.LoadLevel ("MainMenu");	
 		}
 		if (control.name == "RestartButton") {
@@ -24,6 +25,7 @@ public class LevelPassedEvents : MonoBehaviour
 		if (control.name == "NextLevelButton") {
 			AdmobAd.Instance ().LoadInterstitialAd (false);
             AdmobAd.Instance ().ShowInterstitialAd ();
+			Time.timeScale = 1f;
 			Application.LoadLevel ("MainMenu");
 			// Application.LoadLevel does not stop this method, so the flag is still set;
 			// MainMenuPanel.Start reads it to open mission selection.

@@ -26,6 +26,7 @@ public class LevelfailedEvents : MonoBehaviour
 			AdmobAd.Instance().LoadInterstitialAd(false);
             AdmobAd.Instance().ShowInterstitialAd();
 
+			Time.timeScale = 1f;
 			Application.LoadLevel("MainMenu");
 		}	
 	}

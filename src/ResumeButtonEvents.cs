@@ -21,6 +21,7 @@ public class ResumeButtonEvents : MonoBehaviour
 		if (control.name == "MenuButton") {
 			AdmobAd.Instance().LoadInterstitialAd(false);
             AdmobAd.Instance().ShowInterstitialAd();
+			Time.timeScale = 1f;
 			Application.LoadLevel("MainMenu");
 			// Cleared so MainMenuPanel.Start opens the plain main menu rather than mission
 			// selection.

@@ -179,9 +179,10 @@ public class JobTests
 		Play ("click PauseButton", "click RestartButton");
 		Assert.Equal ("0:29", Seen ("TimeLabel"));
 		Assert.Equal ("running", Seen ("time"));
-		Play ("click PauseButton", "click MenuButton");
+		Play ("wait 0.1", "click PauseButton", "click MenuButton");
 		Assert.Equal ("MainMenu", Seen ("scene"));
 		Assert.Equal ("MainMenuPanel", Seen ("panels"));
+		Assert.Equal ("running", Seen ("time"));
 	}
 
 	[Fact]
@@ -202,8 +203,10 @@ public class JobTests
 		Play ("aim Max", "click FireButton", "aim Criminal", "click FireButton", "click NextLevelButton");
 		Assert.Equal ("MainMenu", Seen ("scene"));
 		Assert.Equal ("MissionPanel", Seen ("panels"));
+		Assert.Equal ("running", Seen ("time"));
 		Play ("click Level1Button", "click PlayButton", "wait 30", "click MenuButton");
 		Assert.Equal ("MainMenu", Seen ("scene"));
+		Assert.Equal ("running", Seen ("time"));
 	}
 
 	[Fact]
@@ -234,6 +237,8 @@ public class JobTests
 		StartLevel (2);
 		Play ("aim HonestCop", "click FireButton");
 		Assert.Equal ("FailedPanel", Seen ("panels"));
+		Play ("click MenuButton");
+		Assert.Equal ("MainMenuPanel", Seen ("panels"));
 		StartLevel (2);
 		Play ("wait 25.1");
 		Assert.Equal ("FailedPanel", Seen ("panels"));
@@ -287,12 +292,14 @@ public class JobTests
 		StartLevel (1);
 		Play ("wait 12");
 		Assert.True (X ("SUV") < 14);
-		Play ("aim FuelTank", "click FireButton", "wait 1.1");
+		Play ("aim FuelTank", "click FireButton", "click FireButton", "wait 1.1");
 		Assert.Equal ("HUDPanel", Seen ("panels"));
 		Assert.DoesNotContain ("FuelTank,", Seen ("in sight"));
 		Play ("aim FuelTank1", "click FireButton", "wait 1.1");
 		Assert.Equal ("PassedPanel", Seen ("panels"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("PlayerProgress"));
+		Play ("click NextLevelButton", "click Level1Button", "click PlayButton", "aim FuelTank", "click FireButton", "wait 1.1");
+		Assert.Equal ("HUDPanel", Seen ("panels"));
 	}
 
 	[Fact]
