@@ -57,9 +57,9 @@ public class Hit_Bald : AS_BulletHiter
 		Missionsmanager.missionPassed = true;
 		// Only raises the saved unlock level, so replaying an earlier level never relocks later
 		// ones.
-		if(PlayerPrefs.GetInt("PlayerProgress")<LevelButtonEvents.x+1)
+		if(PlayerPrefs.GetInt("PlayerProgress")<LevelButtonEvents.selectedLevel+1)
 		{
-			PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x+1);
+			PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel+1);
 		}
 		
 		flag = true;

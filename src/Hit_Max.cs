@@ -23,7 +23,7 @@ public class Hit_Max : AS_BulletHiter
 	void Start()
 	{
 		hitcount = 0;
-		if (LevelButtonEvents.x == 3) {
+		if (LevelButtonEvents.selectedLevel == 3) {
 			cautionSprite.IsVisible = true;
 		}
 		if (Time.timeScale == 0) {
@@ -61,9 +61,9 @@ public class Hit_Max : AS_BulletHiter
 
 					// Progress only ever rises: replaying an earlier level never lowers the stored
 					// value.
-					if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+					if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
-				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);
 			}
 			Time.timeScale = 0;
 			gunhandle.Zoom ();

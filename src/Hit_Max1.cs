@@ -20,7 +20,7 @@ public class Hit_Max1 : AS_BulletHiter
 
 	void Start()
 	{
-		if (LevelButtonEvents.x == 3) {
+		if (LevelButtonEvents.selectedLevel == 3) {
 			cautionSprite.IsVisible = true;
 		}
 	}
@@ -52,9 +52,9 @@ public class Hit_Max1 : AS_BulletHiter
 		// The second hit from either class passes the mission, as in Hit_Max.
 		if (Hit_Max.hitcount > 1) {
 			// Stores the next level index as unlocked, never lowering a higher saved value.
-			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
-				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);
 			}
 			Time.timeScale = 0;
 			gunhandle.Zoom ();

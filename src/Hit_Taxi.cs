@@ -60,14 +60,14 @@ public class Hit_Taxi : AS_BulletHiter
 		// Passing needs at least two soldier kills before the taxi hit, otherwise the mission
 		// fails.
 		if (Hit_Soldier.hitcounter >= 2) {
-			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
-				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);
 			}
 			HUDPanel.IsVisible = false;
 			missionPassed.IsVisible = true;
 			// From level 4 up no next button is shown, as there is no later level to go to.
-			if(LevelButtonEvents.x >= 4)
+			if(LevelButtonEvents.selectedLevel >= 4)
 			{
 				nextLevelButton.IsVisible = false;
 			}

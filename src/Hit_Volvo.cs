@@ -50,9 +50,9 @@ public class Hit_Volvo : AS_BulletHiter
 		hitter++;
 		if (hitter >1) {
 			// Progress is saved at once, before the one-second delay before the panel appears.
-			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
-				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);
 			}
 			StartCoroutine (delay ());
 		

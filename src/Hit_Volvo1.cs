@@ -39,9 +39,9 @@ public class Hit_Volvo1 : AS_BulletHiter
 		Hit_Volvo.hitter++;
 		// The pass needs more than one hit in total; a single vehicle hit only hides its meshes.
 		if (Hit_Volvo.hitter > 1) {
-			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.x + 1))			
+			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
-				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.x + 1);
+				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);
 			}
 			StartCoroutine (delay ());
 

@@ -10,17 +10,17 @@ public class LoadingObjects : MonoBehaviour
 	{
 		// Only the object for the selected level is enabled; any other level value enables none of
 		// them.
-		if (LevelButtonEvents.x == 1) {
+		if (LevelButtonEvents.selectedLevel == 1) {
 			myObject1.SetActive (true);
-		} else if (LevelButtonEvents.x == 2) {
+		} else if (LevelButtonEvents.selectedLevel == 2) {
 			
 			myObject2.SetActive (true);
 			
-		} else if (LevelButtonEvents.x == 3) {
+		} else if (LevelButtonEvents.selectedLevel == 3) {
 			
 			myObject3.SetActive (true);
 			
-		} else if (LevelButtonEvents.x == 4) {
+		} else if (LevelButtonEvents.selectedLevel == 4) {
 			
 			myObject4.SetActive (true);
 			// Level 4 also starts the taxi and shows its child Cube; this needs an object named

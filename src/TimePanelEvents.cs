@@ -8,18 +8,18 @@ public class TimePanelEvents : MonoBehaviour
 
 	void Start(){
 
-		// x is set by LevelButtonEvents before the play scene loads; any value outside 1–4 keeps
-		// timer's previous static value.
-		if (LevelButtonEvents.x == 1) {
+		// LevelButtonEvents sets selectedLevel before the play scene loads; any value outside 1–4
+		// keeps timer's previous static value.
+		if (LevelButtonEvents.selectedLevel == 1) {
 			timer = Hit_Bald.timer;
 		}
-		else if (LevelButtonEvents.x == 2) {
+		else if (LevelButtonEvents.selectedLevel == 2) {
 			timer = Hit_BCop.timer;
 		}
-		else if (LevelButtonEvents.x == 3) {
+		else if (LevelButtonEvents.selectedLevel == 3) {
 			timer = Hit_Max.timer;
 		}
-		else if (LevelButtonEvents.x == 4) {
+		else if (LevelButtonEvents.selectedLevel == 4) {
 			timer = Hit_Taxi.timer; 
 		}
 	}

@@ -16,7 +16,7 @@ public class JobTests
 			PlayerPrefs.SetInt ("PlayerProgress", progress);
 		Time.timeScale = 1;
 		Missionsmanager.missionPassed = false;
-		LevelButtonEvents.x = 0;
+		LevelButtonEvents.selectedLevel = 0;
 		Hit_Max.hitcount = Hit_Volvo.hitter = Hit_Soldier.hitcounter = 0;
 		Gun.hasShot = false;
 		MaxNavigation.isAlive = true;
