@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FireButtonEvents : MonoBehaviour
 {
-	float x;
+	float previousZoomValue;
 	public GunHanddle gunhandle;
 	public dfSlider zoomSlider;
 	public dfPanel PausePanel;
@@ -46,13 +46,13 @@ public class FireButtonEvents : MonoBehaviour
 	public void OnValueChanged(dfControl control, float value){
 		// Only the direction counts: 0 to 0.3 gives +1, 0.3 to 0.2 gives -1, an equal value also
 		// gives -1.
-		if(control.GetComponent<dfSlider>().Value > x){
+		if(control.GetComponent<dfSlider>().Value > previousZoomValue){
 			gunhandle.ZoomAdjust(1);
         }
 		else{
 			gunhandle.ZoomAdjust(-1);
 		}
 
-		x = control.GetComponent<dfSlider>().Value;
+		previousZoomValue = control.GetComponent<dfSlider>().Value;
 	}
 }
