@@ -10,12 +10,12 @@ public class Hit_Volvo : AS_BulletHiter
 	public float timer;
 	public GunHanddle gunhandle;
 	bool flag;
-	public static int hitter = 0;
+	public static int hitcount = 0;
 	public GameObject asActionCamera;
 
 	void Start ()
 	{
-		hitter = 0;
+		hitcount = 0;
 		if (Time.timeScale == 0) {
 			Time.timeScale = 1;
 		}
@@ -47,8 +47,8 @@ public class Hit_Volvo : AS_BulletHiter
 		Destroy (gameObject.GetComponent<Collider> ());
 		// The static counter is shared with Hit_Volvo1, so the second hit on either one passes the
 		// mission.
-		hitter++;
-		if (hitter >1) {
+		hitcount++;
+		if (hitcount >1) {
 			// Progress is saved at once, before the one-second delay before the panel appears.
 			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{

@@ -35,10 +35,10 @@ public class Hit_Volvo1 : AS_BulletHiter
 			}
 		}
 		Destroy (gameObject.GetComponent<Collider> ());
-		// Counting goes into Hit_Volvo.hitter so that hits on both vehicles are added together.
-		Hit_Volvo.hitter++;
+		// Counting goes into Hit_Volvo.hitcount so that hits on both vehicles are added together.
+		Hit_Volvo.hitcount++;
 		// The pass needs more than one hit in total; a single vehicle hit only hides its meshes.
-		if (Hit_Volvo.hitter > 1) {
+		if (Hit_Volvo.hitcount > 1) {
 			if(PlayerPrefs.GetInt ("PlayerProgress") < (LevelButtonEvents.selectedLevel + 1))			
 			{
 				PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel + 1);

@@ -18,7 +18,7 @@ public class LevelPassedEvents : MonoBehaviour
 			Time.timeScale = 1f;
 			// Statics survive the reload, so hit counters and the shot flag must be reset by hand.
 			Hit_Max.hitcount = 0;
-			Hit_Volvo.hitter = 0;
+			Hit_Volvo.hitcount = 0;
 			Gun.hasShot = false;
 			Application.LoadLevel (Application.loadedLevel);
 		}

@@ -16,7 +16,7 @@ public class LevelfailedEvents : MonoBehaviour
 			Time.timeScale = 1f;
 			// Static counters outlive the reload and would carry the old mission's hits.
 			Hit_Max.hitcount = 0;
-			Hit_Volvo.hitter = 0;
+			Hit_Volvo.hitcount = 0;
 			Gun.hasShot = false;
 			Application.LoadLevel(Application.loadedLevel);
 		}

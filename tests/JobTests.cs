@@ -17,7 +17,7 @@ public class JobTests
 		Time.timeScale = 1;
 		Missionsmanager.missionPassed = false;
 		LevelButtonEvents.selectedLevel = 0;
-		Hit_Max.hitcount = Hit_Volvo.hitter = Hit_Soldier.hitcounter = 0;
+		Hit_Max.hitcount = Hit_Volvo.hitcount = Hit_Soldier.hitcounter = 0;
 		Gun.hasShot = false;
 		MaxNavigation.isAlive = true;
 		Program.Boot ();
