@@ -62,7 +62,7 @@ public class AnimsWorking : MonoBehaviour
 
     public void MoveAhead()
     {
-        transform.position = (transform.position) + (transform.forward * 5f * Time.deltaTime);
+        transform.position = transform.position + transform.forward * 5f * Time.deltaTime;
     }
 
     public float GetDistance() 

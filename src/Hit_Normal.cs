@@ -8,6 +8,6 @@ public class Hit_Normal : AS_BulletHiter {
 
 		UnityEngine.Debug.Log ("I'm hit...");
 		// 爆発エフェクトを生成
-		UnityEngine.GameObject clone = UnityEngine.Object.Instantiate(blastEffect, transform.position, UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
+		UnityEngine.Object.Instantiate(blastEffect, transform.position, UnityEngine.Quaternion.identity);
 	}
 }

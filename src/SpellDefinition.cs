@@ -20,7 +20,7 @@ public class SpellDefinition
 	{
 		// Entries are not in level order (3, 2, 1, 4, 5), so an array index is not a level number;
 		// look entries up by label. Level 1 has an empty briefing.
-		SpellDefinition[] obj = new SpellDefinition[5]
+		AllSpells = new SpellDefinition[5]
 		{
 			new SpellDefinition
 			{
@@ -73,8 +73,6 @@ public class SpellDefinition
 				Description = "There are two black SUVs roaming around in Downtown. \nAccording to the sercret service, these two vehicles are fully loaded with \nGunPoweder and are ready to blast. Blow their fuel tanks within 40 seconds."
 			}
 		};
-		SpellDefinition[] allSpells = obj;
-		AllSpells = allSpells;
 	}
 
 	internal static SpellDefinition FindByName(string Name)
