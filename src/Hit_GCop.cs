@@ -31,8 +31,8 @@ public class Hit_GCop : AS_BulletHiter
 		Destroy (gameObject.GetComponent<SphereCollider> ());
 		// The ragdoll is spawned at the live pose and then matched bone by bone, so it picks up
 		// from the current animation frame.
-		GameObject gO = Instantiate (raggedGCop, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedGCop, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 
 		// With timeScale at zero the one-second Destroy below does not count down until something
 		// restores timeScale.

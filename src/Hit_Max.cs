@@ -48,8 +48,8 @@ public class Hit_Max : AS_BulletHiter
 
 		Destroy (gameObject.GetComponent<BoxCollider> ());
 		Destroy (gameObject.GetComponent<SphereCollider> ());
-		GameObject gO = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 		// The static count is shared with Hit_Max1 and persists across scene loads unless it is
 		// reset.
 		hitcount++;

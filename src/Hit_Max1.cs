@@ -41,8 +41,8 @@ public class Hit_Max1 : AS_BulletHiter
 
 		Destroy (gameObject.GetComponent<BoxCollider> ());
 		Destroy (gameObject.GetComponent<SphereCollider> ());
-		GameObject gO = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 		// This counts into Hit_Max.hitcount so that both Max variants in a scene add toward the
 		// same two-hit pass.
 		Hit_Max.hitcount++;

@@ -26,8 +26,8 @@ public class Hit_MaxLv1 : AS_BulletHiter
 
 		Destroy (gameObject.GetComponent<BoxCollider> ());
 		Destroy (gameObject.GetComponent<SphereCollider> ());
-		GameObject gO = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedMax, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 
 		// The collider removal above stops a second bullet from hitting this object while it waits
 		// for its delayed Destroy.

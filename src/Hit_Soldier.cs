@@ -41,8 +41,8 @@ public class Hit_Soldier : AS_BulletHiter
 		base.OnHit (hit, bullet);
 
 		Destroy (gameObject.GetComponent<BoxCollider> ());
-		GameObject gO = Instantiate (raggedSoldier, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedSoldier, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 		Destroy (gameObject, 1);
 		gameObject.SetActive (false);
 	}

@@ -36,8 +36,8 @@ public class Hit_Soldier1 : AS_BulletHiter
 		// Only the BoxCollider is removed here; unlike the Max targets, no SphereCollider is
 		// destroyed.
 		Destroy (gameObject.GetComponent<BoxCollider> ());
-		GameObject gO = Instantiate (raggedSoldier, transform.position, transform.rotation) as GameObject;
-		CopyTransformsRecurse (transform, gO);
+		GameObject ragged = Instantiate (raggedSoldier, transform.position, transform.rotation) as GameObject;
+		CopyTransformsRecurse (transform, ragged);
 				// Destroy is delayed, while deactivation hides the model on this same frame.
 				Destroy (gameObject, 1);
 				gameObject.SetActive (false);

@@ -39,8 +39,8 @@ public class Hit_Taxi : AS_BulletHiter
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
 		base.OnHit (hit, bullet);
-		GameObject gO = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
-		gO.transform.parent = null;
+		GameObject blast = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
+		blast.transform.parent = null;
 		// Hides every mesh that is a sibling under the parent, not just this object.
 		foreach (Transform child in transform.parent) {
 			if (child.GetComponent<MeshRenderer> ()) {

@@ -37,8 +37,8 @@ public class Hit_Volvo : AS_BulletHiter
 	{
 		base.OnHit (hit, bullet);
 
-		GameObject gO = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
-		gO.transform.parent = null;
+		GameObject blast = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
+		blast.transform.parent = null;
 		foreach (Transform child in transform.parent) {
 			if (child.GetComponent<MeshRenderer> ()) {
 				child.GetComponent<MeshRenderer>().enabled = false;

@@ -27,8 +27,8 @@ public class Hit_Volvo1 : AS_BulletHiter
 	public override void OnHit (RaycastHit hit, AS_Bullet bullet)
 	{
 		base.OnHit (hit, bullet);
-		GameObject gO = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
-		gO.transform.parent = null;
+		GameObject blast = Instantiate (blastEffect, hit.point, Quaternion.identity) as GameObject;
+		blast.transform.parent = null;
 		foreach (Transform child in transform.parent) {
 			if (child.GetComponent<MeshRenderer> ()) {
 				child.GetComponent<MeshRenderer>().enabled = false;
