@@ -44,7 +44,8 @@ public class Hit_BCop : AS_BulletHiter
 		GameObject ragged = Instantiate(raggedBCop,transform.position,transform.rotation)as GameObject;
 		CopyTransformsRecurse(transform,ragged);
 		
-		// The unlock level only rises: with selectedLevel = 3, a stored 5 stays and a stored 2 becomes 4.
+		// The unlock level only rises: with selectedLevel = 3, a stored 5 stays and a stored 2
+		// becomes 4.
 		if(PlayerPrefs.GetInt("PlayerProgress") < LevelButtonEvents.selectedLevel +1)
 		{
 			PlayerPrefs.SetInt("PlayerProgress",LevelButtonEvents.selectedLevel+1);

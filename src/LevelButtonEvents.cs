@@ -59,7 +59,8 @@ public class LevelButtonEvents : MonoBehaviour
 
 	}
 	void Update(){
-		// GetKey is true on every frame the key is held; the block hides the brief panel, so it acts once.
+		// GetKey is true on every frame the key is held; the block hides the brief panel, so it acts
+		// once.
 		if(Input.GetKey(KeyCode.Escape) && briefPanel.IsVisible)
 		{
 			GameObject.Find("Main Camera").GetComponent<AudioSource>().Play();
